@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class VictoryCounter : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Shows the live checked-acorn count every frame.
+		GameObject myCode = GameObject.FindGameObjectWithTag("Code");
+		int NbAcorn = myCode.GetComponent<SceneParam>().AcornChecked;
+		GetComponent<GUIText>().text = NbAcorn.ToString ();
+	}
+}
