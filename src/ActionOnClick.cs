@@ -45,8 +45,8 @@ public class ActionOnClick : MonoBehaviour {
         if (Type == ActionType.Destroy)
         {
             AudioManager AudioComponent = GameObject.FindGameObjectWithTag("Manager").GetComponent<AudioManager>();
-            float Rnd = Random.Range(0.8f, 1.2f);
-            AudioComponent.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.5f, Rnd);
+            float Pitch = Random.Range(0.8f, 1.2f);
+            AudioComponent.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.5f, Pitch);
             
 
             // Clears the hand's pointer before destruction so it does not hold a reference to this

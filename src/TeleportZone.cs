@@ -59,8 +59,8 @@ public class TeleportZone : MonoBehaviour {
 		float RndY = Random.Range(-10.0f,10.0f);
 		float RndZ = Random.Range(-10.0f,10.0f);
 		// Spin is random per axis, up to 10 times the exit Force.
-		Vector3 Vec =new Vector3(RndX,RndZ,RndY);
-		other.rigidbody.angularVelocity = Vec*myTeleportZoneOut.Force;
+		Vector3 Spin =new Vector3(RndX,RndZ,RndY);
+		other.rigidbody.angularVelocity = Spin*myTeleportZoneOut.Force;
 		other.transform.position = TonneauOut.transform.FindChildrenByName("Out")[0].transform.position;
 		TonneauOut.transform.FindChildrenWithTag("Model")[0].GetComponent<Animation>().Stop();
 		TonneauOut.transform.FindChildrenWithTag("Model")[0].GetComponent<Animation>().Play();
