@@ -62,6 +62,24 @@ public abstract class Scene
 		return acorn;
 	}
 
+	protected GameObject Particle (string name = "Particle") { return Prefab (name, typeof (ParticleSystem)); }
+
+	// A piece the player taps, with the sounds and particles its action plays.
+	protected GameObject Tappable (string name, ActionOnClick.ActionType type, int sounds, int particles, params Type[] components)
+	{
+		GameObject g = Make (name, components);
+		ActionOnClick action = g.AddComponent<ActionOnClick> ();
+		action.Type = type;
+		for (int i = 0; i < sounds; i++) action.Sounds.Add (Clip (name + "Sound" + i));
+		for (int i = 0; i < particles; i++) action.Particles.Add (Particle (name + "Particle" + i));
+		return g;
+	}
+
+	protected static GameObject[] Named (string name)
+	{
+		return System.Array.FindAll ((GameObject[])UnityEngine.Object.FindObjectsOfType (typeof (GameObject)), g => g.name == name);
+	}
+
 	protected static AudioClip Clip (string name) { return new AudioClip { name = name, length = 0.5f }; }
 
 	protected static GameObject Child (GameObject parent, string name, params Type[] components)
@@ -69,6 +87,7 @@ public abstract class Scene
 		GameObject g = Make (name, components);
 		g.transform.parent = parent.transform;
 		g.transform.localPosition = Vector3.zero;
+		g.transform.localRotation = Quaternion.identity;
 		return g;
 	}
 
