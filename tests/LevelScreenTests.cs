@@ -50,8 +50,7 @@ public class LevelScreenTests : Scene
 		retry.SendMessage ("OnMouseUpAsButton");
 		Assert.Single (Manager.GetComponent<Hand> ().BarrelRotations);
 		Assert.True (barrel == null, "the level reloads");
-		Camera = Make ("MainGameCamera", typeof (Camera));
-		Camera.tag = "MainCamera";
+		NewCamera ();
 		Level (1, 1, 99);
 		Code.BarrelHelp = true;
 		barrel = AimedBarrel (false);

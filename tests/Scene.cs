@@ -23,11 +23,17 @@ public abstract class Scene
 		AudioManager audio = Manager.GetComponent<AudioManager> ();
 		audio.ClipMusic = Clip ("Music");
 		audio.Sounds.AddRange (new[] { Clip ("Click"), Clip ("Ding"), Clip ("End") });
+		NewCamera ();
+		Gui = Make ("GUI", typeof (UniqueSurvivor));
+		Gui.tag = "GUI";
+	}
+
+	// Each scene brings its own camera.
+	protected void NewCamera ()
+	{
 		Camera = Make ("MainGameCamera", typeof (Camera));
 		Camera.tag = "MainCamera";
 		Camera.transform.position = new Vector3 (0, 0, -10);
-		Gui = Make ("GUI", typeof (UniqueSurvivor));
-		Gui.tag = "GUI";
 	}
 
 	protected void Level (int world, int levelNo, int minAcorns)

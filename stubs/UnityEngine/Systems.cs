@@ -246,18 +246,24 @@ namespace UnityEngine
 		// the engine does, and the frame goes on.
 		internal static object Call (MonoBehaviour b, string message, object arg)
 		{
-			for (Type t = b.GetType (); t != typeof (MonoBehaviour); t = t.BaseType) {
-				foreach (MethodInfo m in t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (m.Name != message || m.GetParameters ().Length > 1) continue;
-					try {
-						return m.Invoke (b, m.GetParameters ().Length == 1 ? new[] { arg } : null);
-					} catch (TargetInvocationException e) {
-						Console.Error.WriteLine (b.GetType ().Name + "." + message + ": " + e.InnerException);
-						return null;
-					}
-				}
+			MethodInfo m = Message (b.GetType (), message);
+			if (m == null) return null;
+			try {
+				return m.Invoke (b, m.GetParameters ().Length == 1 ? new[] { arg } : null);
+			} catch (TargetInvocationException e) {
+				Console.Error.WriteLine (b.GetType ().Name + "." + message + ": " + e.InnerException);
+				return null;
 			}
-			return null;
+		}
+		static Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo> ();
+		static MethodInfo Message (Type type, string message)
+		{
+			MethodInfo found;
+			if (messages.TryGetValue (type.FullName + "." + message, out found)) return found;
+			for (Type t = type; t != typeof (MonoBehaviour) && found == null; t = t.BaseType)
+				foreach (MethodInfo m in t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (m.Name == message && m.GetParameters ().Length <= 1) found = m;
+			return messages [type.FullName + "." + message] = found;
 		}
 
 		internal static void Wake (MonoBehaviour b)
