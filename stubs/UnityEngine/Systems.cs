@@ -173,6 +173,7 @@ namespace UnityEngine
 		internal static List<GameObject> objects = new List<GameObject> ();
 		internal static List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>> ();
 		internal static int frame;
+		static bool inFrame;
 		class Routine { public MonoBehaviour owner; public IEnumerator body; public int frame; public float at; }
 		static List<Routine> routines = new List<Routine> ();
 
@@ -181,6 +182,7 @@ namespace UnityEngine
 		public static void Run (int frames)
 		{
 			for (int i = 0; i < frames; i++) {
+				inFrame = true;
 				Each ("Start", false);
 				Each ("FixedUpdate", true);
 				foreach (GameObject g in Live ())
@@ -196,6 +198,7 @@ namespace UnityEngine
 					DestroyNow (due.Key);
 				}
 				frame++;
+				inFrame = false;
 				Input.EndFrame ();
 			}
 		}
@@ -300,7 +303,8 @@ namespace UnityEngine
 				return;
 			}
 			WaitForSeconds wait = r.body.Current as WaitForSeconds;
-			r.frame = frame + 1;
+			// Next frame: the coming one when started between frames.
+			r.frame = inFrame ? frame + 1 : frame;
 			r.at = wait == null ? 0 : Time.time + wait.seconds;
 		}
 
