@@ -44,6 +44,7 @@ public class LevelPlayTests : Scene
 		Assert.Equal (1, PlayerPrefs.GetInt ("TotalStar"));
 		Assert.NotNull (GameObject.Find ("GUIVictory(Clone)"));
 		Assert.True (exit == null, "the level is cleared");
+		Assert.True (Manager.GetComponent<AudioManager> ().Music, "the music plays on");
 	}
 
 	[Fact]

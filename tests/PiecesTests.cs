@@ -51,8 +51,9 @@ public class PiecesTests : Scene
 	{
 		GameObject block = Tappable ("Block", ActionOnClick.ActionType.Destroy, 1, 2, typeof (BoxCollider));
 		block.GetComponent<ActionOnClick> ().Destroytype = ActionOnClick.DestroyType.Dementelement;
+		// The second plank is deeper in the block.
 		foreach (float x in new[] { -1f, 1f }) {
-			GameObject model = Child (block, "Plank");
+			GameObject model = Child (x < 0 ? block : Child (block, "Frame"), "Plank");
 			model.tag = "Model";
 			model.transform.localPosition = new Vector3 (x, 0, 0);
 			model.transform.localScale = new Vector3 (0.5f, 1, 1);
