@@ -5,11 +5,6 @@ using Xunit;
 // Jobs 28 to 33: the star total, the end of the game, ads and rewards, and the effects.
 public class GameTests : Scene
 {
-	static void Near (float expected, float actual, float tolerance = 0.01f)
-	{
-		Assert.InRange (actual, expected - tolerance, expected + tolerance);
-	}
-
 	[Fact]
 	public void Job28_TheStarTotalIsSummedReportedAndSaved ()
 	{

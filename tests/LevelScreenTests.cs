@@ -4,16 +4,7 @@ using Xunit;
 // Jobs 14 to 20: aiming, dragging, the camera, collision effects and the level's screens.
 public class LevelScreenTests : Scene
 {
-	public LevelScreenTests ()
-	{
-		Level (1, 1, 99);
-		Code.AcornSpawnerOnScene = true;
-	}
-
-	static void Near (Vector3 expected, Vector3 actual)
-	{
-		Assert.True ((expected - actual).magnitude < 0.01f, "expected " + expected + ", got " + actual);
-	}
+	public LevelScreenTests () { LevelInPlay (); }
 
 	static void Touch (TouchPhase phase, float x, float y, float dx = 0, float dy = 0)
 	{
@@ -51,7 +42,7 @@ public class LevelScreenTests : Scene
 		Assert.Single (Manager.GetComponent<Hand> ().BarrelRotations);
 		Assert.True (barrel == null, "the level reloads");
 		NewCamera ();
-		Level (1, 1, 99);
+		LevelInPlay ();
 		Code.BarrelHelp = true;
 		barrel = AimedBarrel (false);
 		Input.touches = new Touch[0];

@@ -106,8 +106,7 @@ public class MenuTests : Scene
 	[Fact]
 	public void InterstitialsOnlyInTheFreeVersionAndAtMostEvery45Seconds ()
 	{
-		Level (1, 1, 99);
-		Code.AcornSpawnerOnScene = true;
+		LevelInPlay ();
 		Host.Run (2500);
 		Assert.DoesNotContain ("showAd", Press ("GUITextureRetry"));
 		Manager.GetComponent<Version> ().Free = true;
@@ -284,15 +283,22 @@ public class MenuTests : Scene
 		Assert.Equal ("Select", Lit (indicator) [0]);
 	}
 
-	[Fact]
-	public void Job25_TheWorldMenuNumbersLocksAndMarksItsLevels ()
+	// A world menu page; world 1's first three levels are done, with these saved scores.
+	static GameObject WorldMenu (int thirdScore)
 	{
 		PlayerPrefs.SetInt ("World1", 3);
 		PlayerPrefs.SetInt ("World11Acorn", 10);
 		PlayerPrefs.SetInt ("World12Acorn", 8);
-		PlayerPrefs.SetInt ("World13Acorn", 4);
+		PlayerPrefs.SetInt ("World13Acorn", thirdScore);
 		GameObject menu = Make ("GUIMainMenu1");
 		menu.tag = "Menu";
+		return menu;
+	}
+
+	[Fact]
+	public void Job25_TheWorldMenuNumbersLocksAndMarksItsLevels ()
+	{
+		GameObject menu = WorldMenu (4);
 		GameObject levels = Child (menu, "Levels");
 		GUILevelsTextureAssign looks = levels.AddComponent<GUILevelsTextureAssign> ();
 		looks.WorldName = 1;
@@ -329,15 +335,10 @@ public class MenuTests : Scene
 	[Fact]
 	public void MedalsAndCountersSumTheSavedScores ()
 	{
-		PlayerPrefs.SetInt ("World1", 3);
-		PlayerPrefs.SetInt ("World11Acorn", 10);
-		PlayerPrefs.SetInt ("World12Acorn", 8);
-		PlayerPrefs.SetInt ("World13Acorn", 3);
+		GameObject menu = WorldMenu (3);
 		PlayerPrefs.SetInt ("World21Acorn", 999);
 		PlayerPrefs.SetInt ("World11Bonus", 2);
 		PlayerPrefs.SetInt ("World12Bonus", 3);
-		GameObject menu = Make ("GUIMainMenu1");
-		menu.tag = "Menu";
 		FillPerfect medals = Child (menu, "Medals", typeof (FillPerfect)).GetComponent<FillPerfect> ();
 		medals.Pallier = 1;
 		medals.LevelPerWorld = 16;
@@ -372,8 +373,7 @@ public class MenuTests : Scene
 
 		Application.LoadLevel ("World11");
 		NewCamera ();
-		Level (1, 1, 99);
-		Code.AcornSpawnerOnScene = true;
+		LevelInPlay ();
 		Code.GuiTexture = Art ("Forest");
 		GameObject copy = Make ("GUI", typeof (UniqueSurvivor));
 		copy.tag = "GUI";

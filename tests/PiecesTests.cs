@@ -5,17 +5,7 @@ using Xunit;
 // Jobs 2 to 12: the pieces of a level, each run from its start to its result.
 public class PiecesTests : Scene
 {
-	// A level still in play: its outcome waits for acorns that are yet to come.
-	public PiecesTests ()
-	{
-		Level (1, 1, 99);
-		Code.AcornSpawnerOnScene = true;
-	}
-
-	static void Near (float expected, float actual, float tolerance = 0.01f)
-	{
-		Assert.InRange (actual, expected - tolerance, expected + tolerance);
-	}
+	public PiecesTests () { LevelInPlay (); }
 
 	GameObject Ball (Vector3 at, string prefab = "Acorn")
 	{

@@ -28,6 +28,23 @@ public abstract class Scene
 		Gui.tag = "GUI";
 	}
 
+	// A level still in play: its outcome waits for acorns that are yet to come.
+	protected void LevelInPlay ()
+	{
+		Level (1, 1, 99);
+		Code.AcornSpawnerOnScene = true;
+	}
+
+	protected static void Near (float expected, float actual, float tolerance = 0.01f)
+	{
+		Assert.InRange (actual, expected - tolerance, expected + tolerance);
+	}
+
+	protected static void Near (Vector3 expected, Vector3 actual)
+	{
+		Assert.True ((expected - actual).magnitude < 0.01f, "expected " + expected + ", got " + actual);
+	}
+
 	// Each scene brings its own camera.
 	protected void NewCamera ()
 	{
