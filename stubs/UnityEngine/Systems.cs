@@ -92,7 +92,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName { get; private set; }
+		public static string loadedLevelName { get; private set; } = "";
 		public static bool isLoadingLevel { get { return false; } }
 
 		// No scene content is built: the level's objects are the host's to make.
