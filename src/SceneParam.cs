@@ -72,6 +72,7 @@ public class SceneParam : MonoBehaviour {
 			// Barrel angles are stored before the scene is cleared so a retry can restore them.
 			GameObject.FindGameObjectWithTag ("Manager").GetComponent<Hand> ().BarrelRotations.Clear ();
 			foreach (GameObject Tonneau in Tonneaux) {
+				if (Tonneau.GetComponent<Rotable> () == null) continue;
 				GameObject.FindGameObjectWithTag ("Manager").GetComponent<Hand> ().BarrelRotations.Add (Tonneau.transform.rotation.eulerAngles);
 			}
 
@@ -134,6 +135,7 @@ public class SceneParam : MonoBehaviour {
 			GameObject[] Tonneaux = GameObject.FindGameObjectsWithTag ("Tonneau");
 			GameObject.FindGameObjectWithTag ("Manager").GetComponent<Hand> ().BarrelRotations.Clear ();
 			foreach (GameObject Tonneau in Tonneaux) {
+				if (Tonneau.GetComponent<Rotable> () == null) continue;
 				GameObject.FindGameObjectWithTag ("Manager").GetComponent<Hand> ().BarrelRotations.Add (Tonneau.transform.rotation.eulerAngles);
 			}
 			GameObject[] objects = FindObjectsOfType (typeof(GameObject)) as GameObject[];

@@ -52,6 +52,37 @@ public class LevelScreenTests : Scene
 		Assert.Empty (Manager.GetComponent<Hand> ().BarrelRotations);
 	}
 
+	// A plain barrel at 90 degrees, first in the tag search, then two aimed ones.
+	static GameObject[] Barrels (float aimA, float aimB)
+	{
+		GameObject[] barrels = { Make ("Plain"), Make ("A", typeof (Rotable)), Make ("B", typeof (Rotable)) };
+		float[] angles = { 90, aimA, aimB };
+		for (int i = 0; i < 3; i++) {
+			barrels [i].tag = "Tonneau";
+			barrels [i].transform.eulerAngles = new Vector3 (0, 0, angles [i]);
+		}
+		return barrels;
+	}
+
+	[Fact]
+	public void Job14_AfterAWinRetryPutsEachAimedBarrelBackAtItsOwnAngle ()
+	{
+		Barrels (60, 0);
+		Code.AcornChecked = 99;
+		Host.Run (60);
+		GameObject retry = Make ("GUITextureRetry", typeof (GUITexture), typeof (ClicOnGUITexture));
+		Host.Run (1);
+		retry.SendMessage ("OnMouseUpAsButton");
+		NewCamera ();
+		LevelInPlay ();
+		Code.BarrelHelp = true;
+		GameObject[] barrels = Barrels (0, 0);
+		Host.Run (1);
+
+		Near (Quaternion.Euler (0, 0, 60) * Vector3.up, barrels [1].transform.up);
+		Near (Vector3.up, barrels [2].transform.up);
+	}
+
 	[Fact]
 	public void Job14_ANotchedBarrelSnapsToTheNearestStep ()
 	{
