@@ -1,5 +1,6 @@
 // This script makes the scale and color variation in the initial phases when accompanying the scripts of a GUITexture or GUIText
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Fades in and grows the GUITextures in this hierarchy and the GUIText on this object, optionally
@@ -21,7 +22,7 @@ public class AlphaStart : MonoBehaviour {
 	public bool StopText1; // Indicates if the GUIText exited the phase of raising of alfa
 	bool Init1; // Indicates if the content of the GUITexture was initialized
 	bool Init2; // Indicates if the content of the GUIText was initialized
-	Vector3 InitScale; // Stores the initial scale of the GUITexture
+	Dictionary<GUITexture, Vector3> InitScale = new Dictionary<GUITexture, Vector3>(); // Stores the initial scale of each GUITexture
 	Vector3 InitScaleText; // Stores the initial scale of the GUIText
 	public bool NotOverrideAutoGUIScale; // Indicates whether the script should override the content of the script AutoGUIScale in scale use
 
@@ -37,9 +38,7 @@ public class AlphaStart : MonoBehaviour {
 				{					
 					if(GrowingTexture) // Checks if it should change the scale
 					{
-						// InitScale is a single field, so with several GUITextures the last one's
-						// scale becomes the target for all of them.
-						InitScale = sp.gameObject.transform.localScale; // Store the original scale
+						InitScale[sp] = sp.gameObject.transform.localScale; // Store the original scale
 						sp.gameObject.transform.localScale=Vector3.zero; // Change the scale to be 0 in any axis
 					}
 					if(AlphaTexture) // Checks if it should change the alpha
@@ -76,11 +75,11 @@ public class AlphaStart : MonoBehaviour {
 				GUITexture[] AllTexture = gameObject.GetComponentsInChildren <GUITexture>(); // Get all the components of type GUITexture
 				foreach(GUITexture sp in AllTexture) // Each GUITexture found
 				{	
-					// Texture alpha is reset to zero here even when AlphaTexture is false.
-					sp.color = new Color(sp.color.r, sp.color.g, sp.color.b, 0);
+					if(AlphaTexture) // Checks if it should change the alpha
+						sp.color = new Color(sp.color.r, sp.color.g, sp.color.b, 0);
 					if(GrowingTexture) // Checks if it should change the scale
 					{
-						InitScale = sp.gameObject.transform.localScale; // Store the original scale
+						InitScale[sp] = sp.gameObject.transform.localScale; // Store the original scale
 						sp.gameObject.transform.localScale=Vector3.zero; // Change the scale to be 0 in any axis
 					}
 					if(AlphaTexture) // Checks if it should change the alpha
@@ -115,17 +114,17 @@ public class AlphaStart : MonoBehaviour {
 				{	
 					// Only the X axis is compared, using absolute values so that negative scales
 					// also work.
-					if(Mathf.Abs(sp.gameObject.transform.localScale.x)<Mathf.Abs(InitScale.x)) // It is necessary while the X-axis scale doesn't reach to its original scale
+					if(Mathf.Abs(sp.gameObject.transform.localScale.x)<Mathf.Abs(InitScale[sp].x)) // It is necessary while the X-axis scale doesn't reach to its original scale
 					{
 						// Adds GrowingSpeed times the full scale per second. For example, a
 						// GrowingSpeed of 2 reaches full size in about 0.5 s.
-						sp.gameObject.transform.localScale +=Time.deltaTime*GrowingSpeed*InitScale; // Grows the scale
+						sp.gameObject.transform.localScale +=Time.deltaTime*GrowingSpeed*InitScale[sp]; // Grows the scale
 					}
 					// The test is strictly greater, so a scale landing exactly on InitScale never
 					// sets StopTexture1.
-					if(Mathf.Abs(sp.gameObject.transform.localScale.x)>Mathf.Abs(InitScale.x)) // Checks if the X-axis scale passed its original scale
+					if(Mathf.Abs(sp.gameObject.transform.localScale.x)>Mathf.Abs(InitScale[sp].x)) // Checks if the X-axis scale passed its original scale
 					{
-						sp.gameObject.transform.localScale=InitScale; // Assigns the original scale
+						sp.gameObject.transform.localScale=InitScale[sp]; // Assigns the original scale
 						StopTexture1=true; // Sets as true to not do the same again
 					}
 				}

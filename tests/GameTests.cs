@@ -98,6 +98,13 @@ public class GameTests : Scene
 		menu.GetComponent<FontSize> ().Y = 0.3f;
 		Child (menu, "Label", typeof (GUIText));
 		Child (menu, "Lit", typeof (GUIText)).tag = "TextLit";
+		// A group that grows without fading: each texture keeps its own size and its alpha.
+		GameObject group = Make ("Group", typeof (GUITexture), typeof (AlphaStart));
+		GameObject inner = Child (group, "Inner", typeof (GUITexture));
+		group.transform.localScale = new Vector3 (0.2f, 0.2f, 0);
+		inner.transform.localScale = new Vector3 (0.4f, 0.4f, 0);
+		group.GetComponent<AlphaStart> ().NotOverrideAutoGUIScale = group.GetComponent<AlphaStart> ().GrowingTexture = true;
+		group.GetComponent<AlphaStart> ().GrowingSpeed = 2;
 		Host.Run (2);
 		Assert.True (panel.GetComponent<GUIText> ().material.color.a < 0.1f);
 		Assert.True (panel.transform.localScale.y < 0.4f);
@@ -113,6 +120,9 @@ public class GameTests : Scene
 		Assert.Equal (new Vector3 (0.5f, 0.5f, 0), menu.transform.FindChild ("Label").localScale);
 		Near (0.3f, menu.transform.FindChild ("Label").localPosition.y, 0.0001f);
 		Near (0.29f, menu.transform.FindChild ("Lit").localPosition.y, 0.0001f);
+		Assert.Equal (new Vector3 (0.2f, 0.2f, 0), group.transform.localScale);
+		Assert.Equal (new Vector3 (0.4f, 0.4f, 0), inner.transform.localScale);
+		Assert.Equal (0.5f, inner.GetComponent<GUITexture> ().color.a);
 	}
 
 	[Fact]
