@@ -36,6 +36,8 @@ public class TeleportZone : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		// Only Ball and Rock objects are teleported.
 		if (other.gameObject.tag != "Ball" && other.gameObject.tag != "Rock") return;
+		// A paired exit that has broken is looked for again, as in Start.
+		if (TonneauOut == null) Start ();
 		TeleportZone myTeleportZoneOut = TonneauOut.transform.FindChildrenByName("TeleportZone")[0].GetComponent<TeleportZone>();
 		// Life -1 means unlimited. Only positive values count down.
 		if (Life>0)

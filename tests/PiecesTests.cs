@@ -306,6 +306,22 @@ public class PiecesTests : Scene
 		Host.Run (1);
 		Assert.True (entry == null, "a spent barrel breaks");
 		Assert.Equal (6, ((GameObject[])Object.FindObjectsOfType (typeof (GameObject))).Count (g => g.layer == 12 && g.name.StartsWith ("Debris")));
+
+		// Once its exit has broken too, a barrel of the same Id fires out of itself.
+		GameObject other = Barrel ("Other", new Vector3 (0, 0, 10), 0);
+		TeleportZone zoneOther = Child (other, "TeleportZone", typeof (BoxCollider), typeof (TeleportZone)).GetComponent<TeleportZone> ();
+		zoneOther.Id = 1;
+		zoneOut.Life = 1;
+		zoneOther.Particles.Add (Particle ("Ding"));
+		zoneOut.Particles.AddRange (zoneIn.Particles);
+		zoneOther.Sounds.Add (Clip ("Whoosh"));
+		zoneOut.Sounds.Add (Clip ("Whoosh"));
+		Host.Run (1);
+		zoneOut.gameObject.SendMessage ("OnTriggerEnter", ball.collider);
+		Host.Run (1);
+		Assert.True (exit == null);
+		zoneOther.gameObject.SendMessage ("OnTriggerEnter", ball.collider);
+		Assert.Equal (new Vector3 (0, 0, 11), ball.transform.position);
 	}
 
 	[Fact]
