@@ -58,11 +58,11 @@ public class AcornFan : MonoBehaviour {
 			// ball at rest stays at rest.
 			if (!NaturalForce) {
 					Vector3 myVec = other.gameObject.rigidbody.velocity;
+					myVec.y = 0;
 					if (myVec != Vector3.zero)
 					{
 						myVec.Normalize();
 					}
-					myVec.y = 0;
 					other.gameObject.rigidbody.velocity = myVec*4f;
 			}
 			Balls.Add (other.gameObject);
@@ -85,11 +85,11 @@ public class AcornFan : MonoBehaviour {
 		if (!Balls.Contains (other.gameObject) && On) {
 			if (!NaturalForce) {
 					Vector3 myVec = other.gameObject.rigidbody.velocity;
+					myVec.y = 0;
 					if (myVec != Vector3.zero)
 					{
 						myVec.Normalize();
 					}
-					myVec.y = 0;
 					other.gameObject.rigidbody.velocity = myVec*4f;
 			}
 			Balls.Add (other.gameObject);

@@ -125,7 +125,7 @@ public class ActionOnClick : MonoBehaviour {
         {
             AudioManager AudioComponent = GameObject.FindGameObjectWithTag("Manager").GetComponent<AudioManager>();
             // Toggles the fan on its "FanTrigger" child. Turning off stops the existing air
-            // particles but does not destroy them; turning on creates a new system each time.
+            // particles; turning on destroys them and creates a new system.
             if (gameObject.transform.FindChild("FanTrigger").GetComponent<AcornFan>().On)
             {
                 gameObject.transform.FindChild("FanTrigger").GetComponent<AcornFan>().On = false;
@@ -137,7 +137,7 @@ public class ActionOnClick : MonoBehaviour {
             }
             else
             {
-
+                if (ParticleAir != null) Destroy(ParticleAir);
                 ParticleAir = Instantiate(Particles[0],
                                           transform.position + transform.up * 0.8f,
                                           Quaternion.Euler(transform.rotation.eulerAngles)) as GameObject;

@@ -44,11 +44,12 @@ public class BlockSpawner : MonoBehaviour {
 	}
     void Spawn()
     {
+        // Blocks of an earlier spawn that are not released yet stay in the list and drop with
+        // these.
+        if (DragApplied)
+            ObjectsCreated.Clear();
         DragApplied = false;
         ForceSpawn = false;
-        // Only the list is cleared; blocks from earlier spawns keep whatever drag they already
-        // have.
-        ObjectsCreated.Clear();
         
 
 

@@ -100,10 +100,10 @@ public class PolleyMoves : MonoBehaviour {
 			SpeedRatio = 1;
 			GameplayTools.FindChildByName(this.transform, "PlateauB").position += new Vector3(0, -1, 0) * Time.deltaTime * SpeedRatio;
 			GameplayTools.FindChildByName(this.transform, "PlateauA").position += new Vector3(0, 1, 0) * Time.deltaTime * SpeedRatio;
-			GameplayTools.FindChildByName(this.transform, "PivotB").RotateAroundLocal(new Vector3(0, 0, 1), -Time.deltaTime * SpeedRatio);
-			GameplayTools.FindChildByName(this.transform, "PivotA").RotateAroundLocal(new Vector3(0, 0, 1), -Time.deltaTime * SpeedRatio);
-			GameplayTools.FindChildByName(GameplayTools.FindChildByName(this.transform, "PlateauB"), "RodinB").RotateAroundLocal(new Vector3(0, 0, 1), -Time.deltaTime * SpeedRatio);
-			GameplayTools.FindChildByName(GameplayTools.FindChildByName(this.transform, "PlateauA"), "RodinA").RotateAroundLocal(new Vector3(0, 0, 1), -Time.deltaTime * SpeedRatio);
+			GameplayTools.FindChildByName(this.transform, "PivotB").RotateAroundLocal(new Vector3(0, 0, 1), Time.deltaTime * SpeedRatio);
+			GameplayTools.FindChildByName(this.transform, "PivotA").RotateAroundLocal(new Vector3(0, 0, 1), Time.deltaTime * SpeedRatio);
+			GameplayTools.FindChildByName(GameplayTools.FindChildByName(this.transform, "PlateauB"), "RodinB").RotateAroundLocal(new Vector3(0, 0, 1), Time.deltaTime * SpeedRatio);
+			GameplayTools.FindChildByName(GameplayTools.FindChildByName(this.transform, "PlateauA"), "RodinA").RotateAroundLocal(new Vector3(0, 0, 1), Time.deltaTime * SpeedRatio);
 			float PlayingPitch = 1 + SpeedRatio/50;
 			if (GameObject.Find("Audio: Pulley") == null) {
 				manager.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.3f, 0 + PlayingPitch);

@@ -87,11 +87,11 @@ public class PiecesTests : Scene
 
 		ball.rigidbody.velocity = new Vector3 (0, -3, 4);
 		air.gameObject.SendMessage ("OnTriggerEnter", ball.collider);
-		Assert.Equal (new Vector3 (0, 0, 3.2f), ball.rigidbody.velocity);
+		Assert.Equal (new Vector3 (0, 0, 4), ball.rigidbody.velocity);
 		Host.Run (1);
 		// The fan is turned a quarter about z: its up axis points along -x.
 		Near (-0.5f, ball.rigidbody.velocity.x);
-		Near (3.2f, ball.rigidbody.velocity.z);
+		Near (4, ball.rigidbody.velocity.z);
 
 		// Off, the fan gives its balls a last push in its step, then forgets them.
 		fan.GetComponent<ActionOnClick> ().Action ();
