@@ -94,10 +94,10 @@ public class AudioManager : MonoBehaviour {
 	public AudioSource PlayMusic (AudioClip clip,  float volume, float pitch)
 	{
 		Vector3 pt = Vector3.zero;
-		GameObject rfp = GameObject.FindGameObjectWithTag("MainCamera");
-		if(rfp!= null)
+		GameObject MainCamera = GameObject.FindGameObjectWithTag("MainCamera");
+		if(MainCamera!= null)
 		{
-			pt =rfp.transform.position;
+			pt =MainCamera.transform.position;
 		}
 
 		GameObject soundGameObject = new GameObject("Audio: " + clip.name);

@@ -19,10 +19,10 @@ private bool Chinese;
 	{	
 		Ok = true;
 		Chinese = GameObject.FindGameObjectWithTag("Manager").GetComponent<Version>().Chinese;
-		GUIText[] Balls = GetComponentsInChildren<GUIText>();
-		foreach(GUIText Ball in Balls)
+		GUIText[] Texts = GetComponentsInChildren<GUIText>();
+		foreach(GUIText Text in Texts)
 		{
-			Ball.enabled = true;
+			Text.enabled = true;
 			int World = GameObject.FindGameObjectWithTag("Code").GetComponent<SceneParam>().World -1;	
 			int Level = GameObject.FindGameObjectWithTag("Code").GetComponent<SceneParam>().LevelNo-1;
 			int AcornChecked = GameObject.FindGameObjectWithTag("Code").GetComponent<SceneParam>().AcornChecked;				
@@ -34,53 +34,53 @@ private bool Chinese;
 				{
 					// TextLit children get a different font from the other texts; both fonts are
 					// reloaded on each match.
-					if(Ball.tag == "TextLit")
-						Ball.font = Resources.Load("CODE2002") as Font;	
+					if(Text.tag == "TextLit")
+						Text.font = Resources.Load("CODE2002") as Font;	
 					else	
-						Ball.font = Resources.Load("CODE2001") as Font;
-					Ball.text = "漂 亮 !";
+						Text.font = Resources.Load("CODE2001") as Font;
+					Text.text = "漂 亮 !";
 				}
 				else
-					Ball.text = "Awesome!";	
+					Text.text = "Awesome!";	
 			}
 			else if(AcornChecked >= GameObject.FindGameObjectWithTag("Manager").GetComponent<LevelPerfectData>().PerfectDataWorld[World][1][Level])
 			{	
 				if(Chinese)
 				{
-					if(Ball.tag == "TextLit")
-						Ball.font = Resources.Load("CODE2002") as Font;
+					if(Text.tag == "TextLit")
+						Text.font = Resources.Load("CODE2002") as Font;
 					else				
-						Ball.font = Resources.Load("CODE2001") as Font;					
-					Ball.text = "好 的 !";
+						Text.font = Resources.Load("CODE2001") as Font;					
+					Text.text = "好 的 !";
 				}
 				else
-					Ball.text = "Great!";	
+					Text.text = "Great!";	
 			}
 			else if(AcornChecked >= GameObject.FindGameObjectWithTag("Manager").GetComponent<LevelPerfectData>().PerfectDataWorld[World][0][Level])
 			{	
 				if(Chinese)
 				{
-					if(Ball.tag == "TextLit")
-						Ball.font = Resources.Load("CODE2002") as Font;	
+					if(Text.tag == "TextLit")
+						Text.font = Resources.Load("CODE2002") as Font;	
 					else	
-						Ball.font = Resources.Load("CODE2001") as Font;				
-					Ball.text = "好 !";
+						Text.font = Resources.Load("CODE2001") as Font;				
+					Text.text = "好 !";
 				}
 				else
-					Ball.text = "Good!";	
+					Text.text = "Good!";	
 			}
 			else
 			{		
 				if(Chinese)
 				{
-					if(Ball.tag == "TextLit")
-						Ball.font = Resources.Load("CODE2002") as Font;	
+					if(Text.tag == "TextLit")
+						Text.font = Resources.Load("CODE2002") as Font;	
 					else	
-						Ball.font = Resources.Load("CODE2001") as Font;				
-					Ball.text = "不 赖 !";							
+						Text.font = Resources.Load("CODE2001") as Font;				
+					Text.text = "不 赖 !";							
 				}
 				else
-					Ball.text = "Not bad!"	;
+					Text.text = "Not bad!"	;
 			}
 		}
 	}

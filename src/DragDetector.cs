@@ -33,9 +33,9 @@ void Update () {
             case TouchPhase.Began:
 				{
 				GUIGoToPointByVelocity[] Buttons = GetComponentsInChildren<GUIGoToPointByVelocity>();
-				foreach(GUIGoToPointByVelocity TofTouch in Buttons)
+				foreach(GUIGoToPointByVelocity Button in Buttons)
 					{
-					TofTouch.Go = false;
+					Button.Go = false;
 					}					
 				}				
                 break;
@@ -46,17 +46,17 @@ void Update () {
 				if(Mathf.Abs(deltaPosition.x) > 2.6)
 					{
 					ClicOnGUITexture[] Buttons = GetComponentsInChildren<ClicOnGUITexture>();
-					foreach(ClicOnGUITexture TofTouch in Buttons)
+					foreach(ClicOnGUITexture Button in Buttons)
 					{
-					TofTouch.DisableMove = true;
+					Button.DisableMove = true;
 					}					
 					}
                 break;
             case TouchPhase.Ended:
 				ClicOnGUITexture[] Clickables = GetComponentsInChildren<ClicOnGUITexture>();
-				foreach(ClicOnGUITexture TofTouch in Clickables)
+				foreach(ClicOnGUITexture Button in Clickables)
 					{
-					TofTouch.DisableMove = false;
+					Button.DisableMove = false;
 					}		
 				// MenuActive stays null if no menu is Active, and the name checks below would then
 				// throw.
@@ -76,27 +76,27 @@ void Update () {
 				// showing; to the right goes back unless the first is showing.
 				if(CachedPos.x - cachedTransform.position.x >= 0.25f && MenuActive.name != LastPageName)
 					{					
-					foreach(GUIGoToPointByVelocity TofTouch in Buttons2)
+					foreach(GUIGoToPointByVelocity Button in Buttons2)
 						{
-							TofTouch.Target = new Vector3(TofTouch.Target.x-1, TofTouch.Target.y, TofTouch.Target.z);
+							Button.Target = new Vector3(Button.Target.x-1, Button.Target.y, Button.Target.z);
 							// After the shift, only the element whose target is zero remains
 							// active.
-							if(TofTouch.Active && TofTouch.Target != Vector3.zero)
-								TofTouch.Active = false;
-							if(!TofTouch.Active && TofTouch.Target == Vector3.zero)
-								TofTouch.Active = true;
+							if(Button.Active && Button.Target != Vector3.zero)
+								Button.Active = false;
+							if(!Button.Active && Button.Target == Vector3.zero)
+								Button.Active = true;
 						}
 						GameObject.FindGameObjectWithTag("Page").GetComponent<RefreshPages>().Refresh();
 					}	
 				else if(CachedPos.x - cachedTransform.position.x <= -0.25f && MenuActive.name != FirstPageName)
 					{					
-					foreach(GUIGoToPointByVelocity TofTouch in Buttons2)
+					foreach(GUIGoToPointByVelocity Button in Buttons2)
 						{
-							TofTouch.Target = new Vector3(TofTouch.Target.x+1, TofTouch.Target.y, TofTouch.Target.z);
-							if(TofTouch.Active && TofTouch.Target != Vector3.zero)
-								TofTouch.Active = false;
-							if(!TofTouch.Active && TofTouch.Target == Vector3.zero)
-								TofTouch.Active = true;
+							Button.Target = new Vector3(Button.Target.x+1, Button.Target.y, Button.Target.z);
+							if(Button.Active && Button.Target != Vector3.zero)
+								Button.Active = false;
+							if(!Button.Active && Button.Target == Vector3.zero)
+								Button.Active = true;
 						}
 						GameObject.FindGameObjectWithTag("Page").GetComponent<RefreshPages>().Refresh();	
 					}
@@ -109,9 +109,9 @@ void Update () {
 				CachedPos = cachedTransform.position;				
 
 				// Resumes movement so the buttons travel to their new targets.
-				foreach(GUIGoToPointByVelocity TofTouch in Buttons2)
+				foreach(GUIGoToPointByVelocity Button in Buttons2)
 					{
-					TofTouch.Go = true;
+					Button.Go = true;
 					}
                 break;
         }

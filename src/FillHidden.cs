@@ -12,8 +12,8 @@ public int WorldName;
 	void Start () {
 	// The saved count is of levels done, so one more is playable; example: 5 done leaves MaxLevel
 	// - 6 masks.
-	int NbTngLevelUnlocked = PlayerPrefs.GetInt("World"+WorldName)+1;
-	for(int i = 0; i < MaxLevel - NbTngLevelUnlocked; i++)
+	int NbLevelUnlocked = PlayerPrefs.GetInt("World"+WorldName)+1;
+	for(int i = 0; i < MaxLevel - NbLevelUnlocked; i++)
 	{
 		GameObject Mask = Instantiate(Resources.Load("GUIHidden"), new Vector3(0, 0, 2), Quaternion.Euler(Vector3.zero)) as GameObject;
 		// Index i maps to a 4-wide grid counted backwards: i=0 is (3,3), i=5 is (2,2).

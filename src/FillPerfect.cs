@@ -13,7 +13,7 @@ public int TotalStar;
 
 	// Use this for initialization
 	void Start () {
-	int NbTngLevelUnlocked = PlayerPrefs.GetInt("World"+CurrentWorld)+1;
+	int NbLevelUnlocked = PlayerPrefs.GetInt("World"+CurrentWorld)+1;
 	for(int i = 1; i <= LevelPerWorld; i++)
 	{
 		// Per-level saved score key is "World" + world + level + "Acorn"; example world 2 level 3
@@ -27,7 +27,7 @@ public int TotalStar;
 			GameObject.FindGameObjectWithTag("Manager").GetComponent<LevelPerfectData>().Stars[CurrentWorld-1][Pallier-1][i-1] = 1;
 			Mask.transform.parent = transform;	
 		}		
-		else if(i < NbTngLevelUnlocked)
+		else if(i < NbLevelUnlocked)
 		{
 			GameObject Mask = Instantiate(Resources.Load("GUIPasCouronne"+Pallier), new Vector3(0, 0, 5-Pallier), Quaternion.Euler(Vector3.zero)) as GameObject;
 			Mask.GetComponent<MenuCoord>().X = (i-1)%4;

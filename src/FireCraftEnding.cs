@@ -23,11 +23,9 @@
 			if(Time.time - Timer >= time) {
 				Instantiate(Particles[0],transform.position,Quaternion.Euler(new Vector3(90.0f,0,0)));
 				AudioManager Ambiance = GameObject.FindGameObjectWithTag("Manager").GetComponent<AudioManager>();
-				// Although named volume, this random value goes in the same argument slot that
-				// other calls use for pitch.
-				float VolumeSound = Random.Range(0.8f,1.2f);
+				float Pitch = Random.Range(0.8f,1.2f);
 					
-				Ambiance.Play(Sounds[0],GameObject.FindGameObjectWithTag("MainCamera").transform,1,VolumeSound);
+				Ambiance.Play(Sounds[0],GameObject.FindGameObjectWithTag("MainCamera").transform,1,Pitch);
 				Destroy(gameObject);
 			}
 		}

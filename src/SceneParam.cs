@@ -37,12 +37,12 @@ public class SceneParam : MonoBehaviour {
 		// component advance the index.
 		if (GameObject.FindGameObjectWithTag ("Manager").GetComponent<Hand> ().BarrelRotations.Count > 0 && BarrelHelp) {
 			GameObject[] Tonneaux = GameObject.FindGameObjectsWithTag ("Tonneau");
-			int This = 0;
+			int Index = 0;
 			foreach (GameObject Tonneau in Tonneaux) {
 				if (Tonneau.GetComponent<Rotable> () != null) {
-					Tonneau.transform.eulerAngles = GameObject.FindGameObjectWithTag ("Manager").GetComponent<Hand> ().BarrelRotations [This];
-					Tonneau.GetComponent<Rotable> ().TargetRotation = GameObject.FindGameObjectWithTag ("Manager").GetComponent<Hand> ().BarrelRotations [This];
-					This++;
+					Tonneau.transform.eulerAngles = GameObject.FindGameObjectWithTag ("Manager").GetComponent<Hand> ().BarrelRotations [Index];
+					Tonneau.GetComponent<Rotable> ().TargetRotation = GameObject.FindGameObjectWithTag ("Manager").GetComponent<Hand> ().BarrelRotations [Index];
+					Index++;
 				}
 			}
 		}
