@@ -13,7 +13,6 @@
 		// Update is called once per frame
 		void Update () {
 			GameObject ScriptBlock = GameObject.FindGameObjectWithTag("Code");
-			int CounterB = ScriptBlock.GetComponent<SceneParam>().AcornChecked;
-			this.GetComponent<GUIText>().text = CounterB + "/" + ScriptBlock.GetComponent<SceneParam>().MinAcornCheckForWin;
+			this.GetComponent<GUIText>().text = ScriptBlock.GetComponent<SceneParam>().AcornChecked + "/" + ScriptBlock.GetComponent<SceneParam>().MinAcornCheckForWin;
 		}
 	}

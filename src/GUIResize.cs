@@ -13,7 +13,7 @@ public class GUIResize : MonoBehaviour {
         // Height is multiplied by the screen aspect, e.g. a 16:9 screen multiplies it by about
         // 1.78, so the texture keeps its proportions in viewport-scaled GUI units.
         ratio = (float)Screen.width / (float)Screen.height;
-        transform.localScale = new Vector3(TextureWidth * sizeratio / 1.0f, TextureHeigth * sizeratio * ratio, 0.0f);
+        transform.localScale = new Vector3(TextureWidth * sizeratio, TextureHeigth * sizeratio * ratio, 0.0f);
         if (InvertX)
         {
             // Inverting uses a negative scale to mirror the texture; z stays 0.
@@ -37,7 +37,7 @@ public class GUIResize : MonoBehaviour {
     public void Refresh()
     {
         ratio = (float)Screen.width / (float)Screen.height;
-        transform.localScale = new Vector3(TextureWidth * sizeratio / 1.0f, TextureHeigth * sizeratio * ratio, 0.0f);
+        transform.localScale = new Vector3(TextureWidth * sizeratio, TextureHeigth * sizeratio * ratio, 0.0f);
         if (InvertX)
         {
             transform.localScale = new Vector3(-transform.localScale.x, transform.localScale.y, 0.0f);

@@ -14,10 +14,9 @@
 		}
 		
 		void FixedUpdate () {
-			float tempradius = GetComponent<SphereCollider>().radius;
 			// Growth can overshoot the target radius by one step because the result is not
 			// clamped.
-			if( tempradius < radius) {
+			if(GetComponent<SphereCollider>().radius < radius) {
 				// Zero factor gives full radius at once; otherwise it takes about
 				// SpeedDiminutionFactor seconds.
 				if(SpeedDiminutionFactor != 0) {

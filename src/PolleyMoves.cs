@@ -56,7 +56,7 @@ public class PolleyMoves : MonoBehaviour {
 			// The loop sound is found by its object name; Play must create an object called
 			// "Audio: Pulley" or the next line gets nothing.
 			if (GameObject.Find("Audio: Pulley") == null) {
-				manager.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.3f, 0 + PlayingPitch);
+				manager.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.3f, PlayingPitch);
 				GameObject.Find("Audio: Pulley").GetComponent<AudioSource>().loop = true;
 			}
 			else
@@ -72,7 +72,7 @@ public class PolleyMoves : MonoBehaviour {
 			GameplayTools.FindChildByName(GameplayTools.FindChildByName(this.transform, "PlateauB"), "RodinB").RotateAroundLocal(new Vector3(0, 0, 1), Time.deltaTime * SpeedRatio);
 			float PlayingPitch = 1 + SpeedRatio/50;
 			if (GameObject.Find("Audio: Pulley") == null) {
-				manager.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.3f, 0 + PlayingPitch);
+				manager.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.3f, PlayingPitch);
 				GameObject.Find("Audio: Pulley").GetComponent<AudioSource>().loop = true;
 			}
 			else
@@ -89,7 +89,7 @@ public class PolleyMoves : MonoBehaviour {
 			GameplayTools.FindChildByName(GameplayTools.FindChildByName(this.transform, "PlateauB"), "RodinB").RotateAroundLocal(new Vector3(0, 0, 1), -Time.deltaTime * SpeedRatio);
 			float PlayingPitch = 1 + SpeedRatio/50;
 			if (GameObject.Find("Audio: Pulley") == null) {
-				manager.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.3f, 0 + PlayingPitch);
+				manager.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.3f, PlayingPitch);
 				GameObject.Find("Audio: Pulley").GetComponent<AudioSource>().loop = true;
 			}
 			else
@@ -106,7 +106,7 @@ public class PolleyMoves : MonoBehaviour {
 			GameplayTools.FindChildByName(GameplayTools.FindChildByName(this.transform, "PlateauA"), "RodinA").RotateAroundLocal(new Vector3(0, 0, 1), Time.deltaTime * SpeedRatio);
 			float PlayingPitch = 1 + SpeedRatio/50;
 			if (GameObject.Find("Audio: Pulley") == null) {
-				manager.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.3f, 0 + PlayingPitch);
+				manager.Play(Sounds[0], GameObject.FindGameObjectWithTag("MainCamera").transform, 0.3f, PlayingPitch);
 				GameObject.Find("Audio: Pulley").GetComponent<AudioSource>().loop = true;
 			}
 			else

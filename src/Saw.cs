@@ -39,7 +39,7 @@ public class Saw : MonoBehaviour {
 				debris.rigidbody.angularVelocity = offset * 20;
 				debris.rigidbody.velocity = offset * 10;
 				debris.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
-				debris.layer = (12);
+				debris.layer = 12;
 			}
 			// Assumes every "Ball" carries an Acorn component.
 			other.gameObject.GetComponent<Acorn>().DestroyAcorn();

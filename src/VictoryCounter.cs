@@ -11,7 +11,6 @@ public class VictoryCounter : MonoBehaviour {
 	void Update () {
 		// Shows the live checked-acorn count every frame.
 		GameObject myCode = GameObject.FindGameObjectWithTag("Code");
-		int NbAcorn = myCode.GetComponent<SceneParam>().AcornChecked;
-		GetComponent<GUIText>().text = NbAcorn.ToString ();
+		GetComponent<GUIText>().text = myCode.GetComponent<SceneParam>().AcornChecked.ToString ();
 	}
 }
