@@ -2,11 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 28 to 33: the star total, the end of the game, ads and rewards, and the effects.
+// The star total, the end of the game, ads and rewards, and the effects.
 public class GameTests : Scene
 {
 	[Fact]
-	public void Job28_TheStarTotalIsSummedReportedAndSaved ()
+	public void TheStarTotalIsSummedReportedAndSaved ()
 	{
 		PlayerPrefs.SetInt ("TotalStar", 7);
 		Host.Run (1);
@@ -21,7 +21,7 @@ public class GameTests : Scene
 	}
 
 	[Fact]
-	public void Job29_TheEndSwitchesToEndArtAndFiresTheEnding ()
+	public void TheEndSwitchesToEndArtAndFiresTheEnding ()
 	{
 		PlayerPrefs.SetInt ("End", 1);
 		GameObject background = Make ("Background", typeof (MeshRenderer), typeof (CheckEndBackGround));
@@ -52,7 +52,7 @@ public class GameTests : Scene
 	}
 
 	[Fact]
-	public void Job30_AdsAndRewardsFollowTheServices ()
+	public void AdsAndRewardsFollowTheServices ()
 	{
 		GameObject buy = Make ("GUITextureBuy");
 		buy.transform.position = new Vector3 (0.3f, 0.2f, 0);
@@ -76,7 +76,7 @@ public class GameTests : Scene
 	}
 
 	[Fact]
-	public void Job31_GuiEffectsFadeGrowPulseAndFitTheScreen ()
+	public void GuiEffectsFadeGrowPulseAndFitTheScreen ()
 	{
 		GameObject panel = Make ("Panel", typeof (GUITexture), typeof (GUIText), typeof (AlphaStart), typeof (GUIResize));
 		AlphaStart alpha = panel.GetComponent<AlphaStart> ();
@@ -126,7 +126,7 @@ public class GameTests : Scene
 	}
 
 	[Fact]
-	public void Job32_WorldEffectsGrowSwayAndDrift ()
+	public void WorldEffectsGrowSwayAndDrift ()
 	{
 		GameObject glow = Make ("Glow", typeof (Light), typeof (GrowingLight));
 		glow.GetComponent<GrowingLight> ().Speed = 2;
@@ -178,7 +178,7 @@ public class GameTests : Scene
 	}
 
 	[Fact]
-	public void Job33_ParticleHelpersRunOutRotateAndRestart ()
+	public void ParticleHelpersRunOutRotateAndRestart ()
 	{
 		GameObject burst = Make ("Burst", typeof (CFX_AutoDestructShuriken));
 		burst.GetComponent<ParticleSystem> ().loop = false;

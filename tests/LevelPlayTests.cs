@@ -26,7 +26,7 @@ public class LevelPlayTests : Scene
 	}
 
 	[Fact]
-	public void Job13_AcornsCountedAtTheExitWinTheLevelAndSaveProgress ()
+	public void AcornsCountedAtTheExitWinTheLevelAndSaveProgress ()
 	{
 		Level (1, 1, 4);
 		GameObject prefab = AcornPrefab ();
@@ -49,7 +49,7 @@ public class LevelPlayTests : Scene
 	}
 
 	[Fact]
-	public void Job13_TooFewAcornsLeftLoseTheLevel ()
+	public void TooFewAcornsLeftLoseTheLevel ()
 	{
 		Level (1, 1, 2);
 		GameObject prefab = AcornPrefab ();
@@ -70,7 +70,7 @@ public class LevelPlayTests : Scene
 	}
 
 	[Fact]
-	public void Job1_AClickOnABlockRunsItsAction ()
+	public void AClickOnABlockRunsItsAction ()
 	{
 		Level (1, 1, 1);
 		GameObject block = Make ("Block", typeof (BoxCollider), typeof (ActionOnClick));

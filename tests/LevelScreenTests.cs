@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 14 to 20: aiming, dragging, the camera, collision effects and the level's screens.
+// Aiming, dragging, the camera, collision effects and the level's screens.
 public class LevelScreenTests : Scene
 {
 	public LevelScreenTests () { LevelInPlay (); }
@@ -29,7 +29,7 @@ public class LevelScreenTests : Scene
 	}
 
 	[Fact]
-	public void Job14_AFingerAimsTheBarrelAndRetryRestoresItsAim ()
+	public void AFingerAimsTheBarrelAndRetryRestoresItsAim ()
 	{
 		GameObject barrel = AimedBarrel (false);
 		GameObject retry = Make ("GUITextureRetry", typeof (GUITexture), typeof (ClicOnGUITexture));
@@ -65,7 +65,7 @@ public class LevelScreenTests : Scene
 	}
 
 	[Fact]
-	public void Job14_AfterAWinRetryPutsEachAimedBarrelBackAtItsOwnAngle ()
+	public void AfterAWinRetryPutsEachAimedBarrelBackAtItsOwnAngle ()
 	{
 		Barrels (60, 0);
 		Code.AcornChecked = 99;
@@ -84,7 +84,7 @@ public class LevelScreenTests : Scene
 	}
 
 	[Fact]
-	public void Job14_ANotchedBarrelSnapsToTheNearestStep ()
+	public void ANotchedBarrelSnapsToTheNearestStep ()
 	{
 		GameObject barrel = AimedBarrel (true);
 		Host.Run (1);
@@ -94,7 +94,7 @@ public class LevelScreenTests : Scene
 	}
 
 	[Fact]
-	public void Job15_AFingerDragsAMovableUnlessShielded ()
+	public void AFingerDragsAMovableUnlessShielded ()
 	{
 		GameObject crate = Make ("Crate", typeof (BoxCollider), typeof (Movable));
 		crate.layer = 8;
@@ -114,7 +114,7 @@ public class LevelScreenTests : Scene
 	}
 
 	[Fact]
-	public void Job16_AMouseDragPansTheCamera ()
+	public void AMouseDragPansTheCamera ()
 	{
 		MoveCamera pan = Camera.AddComponent<MoveCamera> ();
 		Camera.AddComponent<Rigidbody> ().useGravity = false;
@@ -137,7 +137,7 @@ public class LevelScreenTests : Scene
 	}
 
 	[Fact]
-	public void Job17_FastHitsPlayACappedSoundAndAParticle ()
+	public void FastHitsPlayACappedSoundAndAParticle ()
 	{
 		CollisionFX fx = Make ("Stone", typeof (CollisionFX)).GetComponent<CollisionFX> ();
 		fx.particle = Particle ("Spark");
@@ -166,7 +166,7 @@ public class LevelScreenTests : Scene
 	}
 
 	[Fact]
-	public void Job18_TheHudShowsTheLevelsCounts ()
+	public void TheHudShowsTheLevelsCounts ()
 	{
 		Code.World = 2;
 		Code.LevelNo = 5;
@@ -212,7 +212,7 @@ public class LevelScreenTests : Scene
 	}
 
 	[Fact]
-	public void Job19_TheVictoryScreenCountsUpLightsStarsAndRates ()
+	public void TheVictoryScreenCountsUpLightsStarsAndRates ()
 	{
 		GameObject counter = VictoryScreen (8);
 		ScoreStar first = Star (1), third = Star (3);
@@ -251,7 +251,7 @@ public class LevelScreenTests : Scene
 	}
 
 	[Fact]
-	public void Job20_HintsShowTheirTextAndFadeWithTheirLink ()
+	public void HintsShowTheirTextAndFadeWithTheirLink ()
 	{
 		GameObject tapped = Tappable ("Stick", ActionOnClick.ActionType.Nothing, 0, 0), broken = Make ("Plank");
 		GameObject first = Hint ("FirstHint", 3), second = Hint ("SecondHint", 2);

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 21 to 27: the menus' buttons, paging, the world menu, the lasting GUI and the audio.
+// The menus' buttons, paging, the world menu, the lasting GUI and the audio.
 public class MenuTests : Scene
 {
 	public MenuTests () { Host.Run (1); }
@@ -25,7 +25,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void Job21_SoundButtonsToggleMusicAndEffects ()
+	public void SoundButtonsToggleMusicAndEffects ()
 	{
 		GameObject music = Button ("GUITextureMusic");
 		ClicOnGUITexture click = music.GetComponent<ClicOnGUITexture> ();
@@ -56,7 +56,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void Job22_NextLoadsTheNextLevelTheWorldTransitionOrTheEnd ()
+	public void NextLoadsTheNextLevelTheWorldTransitionOrTheEnd ()
 	{
 		Level (1, 3, 1);
 		Press ("GUITextureNext");
@@ -135,7 +135,7 @@ public class MenuTests : Scene
 	static bool Shown (GameObject dialog) { return dialog.transform.FindChildren ().All (t => t.gameObject.activeSelf); }
 
 	[Fact]
-	public void Job23_ConfirmingDeletesTheSavedData ()
+	public void ConfirmingDeletesTheSavedData ()
 	{
 		GameObject confirm = Dialog ("GUIConfirm", "Untagged");
 		PlayerPrefs.SetInt ("World1", 5);
@@ -238,7 +238,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void Job24_ASwipeLeftOnTheFirstPageShowsTheSecond ()
+	public void ASwipeLeftOnTheFirstPageShowsTheSecond ()
 	{
 		GameObject indicator, pages = Pages (out indicator);
 		Host.Run (1);
@@ -296,7 +296,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void Job25_TheWorldMenuNumbersLocksAndMarksItsLevels ()
+	public void TheWorldMenuNumbersLocksAndMarksItsLevels ()
 	{
 		GameObject menu = WorldMenu (4);
 		GameObject levels = Child (menu, "Levels");
@@ -363,7 +363,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void Job26_TheGuiOutlivesLoadsAndFollowsTheLevel ()
+	public void TheGuiOutlivesLoadsAndFollowsTheLevel ()
 	{
 		GameObject exit = Child (Gui, "GUITextureExit", typeof (GUITexture), typeof (GUIExit));
 		GameObject title = Child (Gui, "GUITextureTitle", typeof (GUITexture), typeof (GUITextureInit));
@@ -386,7 +386,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void Job27_OneManagerLoopsTheMusicAndPlaysSoundsAtTheCamera ()
+	public void OneManagerLoopsTheMusicAndPlaysSoundsAtTheCamera ()
 	{
 		AudioManager audio = Manager.GetComponent<AudioManager> ();
 		Assert.True (audio.Music.loop && audio.Music.isPlaying);

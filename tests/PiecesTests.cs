@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 2 to 12: the pieces of a level, each run from its start to its result.
+// The pieces of a level, each run from its start to its result.
 public class PiecesTests : Scene
 {
 	public PiecesTests () { LevelInPlay (); }
@@ -13,7 +13,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job2_BreakingABlockThrowsFiveDebrisAndFreesTheHand ()
+	public void BreakingABlockThrowsFiveDebrisAndFreesTheHand ()
 	{
 		GameObject block = Tappable ("Block", ActionOnClick.ActionType.Destroy, 1, 1, typeof (BoxCollider));
 		block.GetComponent<BoxCollider> ().size = new Vector3 (2, 1, 1);
@@ -37,7 +37,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job2_DismantlingThrowsOneDebrisPerModel ()
+	public void DismantlingThrowsOneDebrisPerModel ()
 	{
 		GameObject block = Tappable ("Block", ActionOnClick.ActionType.Destroy, 1, 2, typeof (BoxCollider));
 		block.GetComponent<ActionOnClick> ().Destroytype = ActionOnClick.DestroyType.Dementelement;
@@ -72,7 +72,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job3_AFanPushesBallsAlongItsUpAxisAndForgetsThemWhenOff ()
+	public void AFanPushesBallsAlongItsUpAxisAndForgetsThemWhenOff ()
 	{
 		GameObject fan = Fan ();
 		AcornFan air = fan.transform.FindChild ("FanTrigger").GetComponent<AcornFan> ();
@@ -103,7 +103,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job4_ATapReversesTheWoodCross ()
+	public void ATapReversesTheWoodCross ()
 	{
 		GameObject cross = Tappable ("Cross", ActionOnClick.ActionType.WoodCross, 2, 1, typeof (WoodCross));
 		cross.GetComponent<WoodCross> ().speed = 45;
@@ -125,7 +125,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job5_ATapOpensTheTrapAndItsLeavesSwingOpen ()
+	public void ATapOpensTheTrapAndItsLeavesSwingOpen ()
 	{
 		GameObject trap = Trap (null);
 		ActionOnClick action = trap.AddComponent<ActionOnClick> ();
@@ -150,7 +150,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job5_TrapInChildrenTogglesEverySlab ()
+	public void TrapInChildrenTogglesEverySlab ()
 	{
 		GameObject group = Tappable ("Traps", ActionOnClick.ActionType.TrapInChildren, 2, 1);
 		GameObject first = Trap (group), second = Trap (group);
@@ -186,7 +186,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job6_TheSorterFiresABallOutOfItsTypesExit ()
+	public void TheSorterFiresABallOutOfItsTypesExit ()
 	{
 		GameObject sorter = Sorter ();
 		GameObject ball = Ball (Vector3.zero, "Blue");
@@ -205,7 +205,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job6_ASwitchTapRotatesTheTypesAndArrows ()
+	public void ASwitchTapRotatesTheTypesAndArrows ()
 	{
 		GameObject sorter = Sorter ();
 		AcornSorter sort = sorter.GetComponent<AcornSorter> ();
@@ -220,7 +220,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job7_TheSpawnerHoldsItsBlocksThenReleasesThem ()
+	public void TheSpawnerHoldsItsBlocksThenReleasesThem ()
 	{
 		GameObject prefab = AcornPrefab ();
 		prefab.AddComponent<GrowingSphereCollider> ();
@@ -257,7 +257,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job8_TheLauncherFiresItsAcornsThenBreaks ()
+	public void TheLauncherFiresItsAcornsThenBreaks ()
 	{
 		GameObject launcher = Barrel ("Launcher", Vector3.zero, 90);
 		SpawnZone zone = Child (launcher, "SpawnZone", typeof (BoxCollider), typeof (SpawnZone)).GetComponent<SpawnZone> ();
@@ -283,7 +283,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job9_ABarrelTeleportsABallToItsPairAndBreaksWhenSpent ()
+	public void ABarrelTeleportsABallToItsPairAndBreaksWhenSpent ()
 	{
 		GameObject entry = Barrel ("Entry", Vector3.zero, 0), exit = Barrel ("Exit", new Vector3 (10, 0, 0), 90);
 		TeleportZone zoneIn = Child (entry, "TeleportZone", typeof (BoxCollider), typeof (TeleportZone)).GetComponent<TeleportZone> ();
@@ -325,7 +325,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job10_TheHeavierPlateSinksWithThePulleySoundAndStopsWithAThud ()
+	public void TheHeavierPlateSinksWithThePulleySoundAndStopsWithAThud ()
 	{
 		GameObject pulley = Make ("Pulley", typeof (PolleyMoves));
 		pulley.GetComponent<PolleyMoves> ().Sounds.AddRange (new[] { Clip ("Pulley"), Clip ("Thud") });
@@ -360,7 +360,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job11_ASawSendsTheAcornAwayInDebris ()
+	public void ASawSendsTheAcornAwayInDebris ()
 	{
 		GameObject saw = Make ("Saw", typeof (Saw));
 		saw.GetComponent<Saw> ().Sounds.AddRange (new[] { Clip ("Cut"), Clip ("Crunch") });
@@ -382,7 +382,7 @@ public class PiecesTests : Scene
 	}
 
 	[Fact]
-	public void Job12_ABallBurstsTheBonus ()
+	public void ABallBurstsTheBonus ()
 	{
 		GameObject bonus = Make ("Bonus", typeof (SphereCollider), typeof (Bonus));
 		bonus.tag = "Bonus";
