@@ -12,7 +12,7 @@ public class GUIResize : MonoBehaviour {
     {
         // Height is multiplied by the screen aspect, e.g. a 16:9 screen multiplies it by about
         // 1.78, so the texture keeps its proportions in viewport-scaled GUI units.
-        ratio = (float)Screen.width / (float)Screen.height;
+        ratio = (float)Screen.width / Screen.height;
         transform.localScale = new Vector3(TextureWidth * sizeratio, TextureHeigth * sizeratio * ratio, 0.0f);
         if (InvertX)
         {
@@ -36,7 +36,7 @@ public class GUIResize : MonoBehaviour {
     /// </summary>
     public void Refresh()
     {
-        ratio = (float)Screen.width / (float)Screen.height;
+        ratio = (float)Screen.width / Screen.height;
         transform.localScale = new Vector3(TextureWidth * sizeratio, TextureHeigth * sizeratio * ratio, 0.0f);
         if (InvertX)
         {

@@ -35,7 +35,7 @@ public class VictoryCounterMax : MonoBehaviour
 				CurrentNb ++;
 				GetComponent<GUIText> ().text = CurrentNb.ToString ();
 				// Pitch rises from about 0.5 toward 1.5 as the count nears the total.
-				float myPitch = 0.5f + (float)CurrentNb/(float)(myCode.GetComponent<SceneParam>().NbAcorn+1);
+				float myPitch = 0.5f + (float)CurrentNb/(myCode.GetComponent<SceneParam>().NbAcorn+1);
 				GameObject[] DigList = GameObject.FindGameObjectsWithTag("Ding");
 				// Keeps Ding objects near 10 so overlapping sounds don't pile up.
 				if (DigList.Length > 10)
